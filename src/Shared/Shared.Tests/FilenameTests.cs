@@ -25,6 +25,7 @@ namespace Shared.Tests
             Assert.Equal(".xml", filename.Extension);
             Assert.Equal(fullPathAndName, filename.FullPathAndName);
             Assert.Equal(2, raised);
+            Assert.Equal("items.xml", new Filename("items.xml").FullPathAndName);
         }
 
         [Fact]
@@ -39,6 +40,9 @@ namespace Shared.Tests
                 Filename filename = DataTable.Derialize<Filename>(file);
 
                 Assert.Equal(fullPathAndName, filename.FullPathAndName);
+
+                DataTable.Serialize<Filename>(file, new Filename("items.v2.xml"));
+                Assert.Equal("items.v2.xml", DataTable.Derialize<Filename>(file).FullPathAndName);
             }
             finally
             {

@@ -26,7 +26,7 @@ namespace Shared.File
         {
             get
             {
-                return path + System.IO.Path.DirectorySeparatorChar + FilenameWithExtension;
+                return System.IO.Path.Join(path, FilenameWithExtension);
             }
             set
             {
@@ -47,7 +47,7 @@ namespace Shared.File
             }
             set
             {
-                path = System.IO.Path.GetFullPath(value);
+                path = value.Length == 0 ? value : System.IO.Path.GetFullPath(value);
             }
         }
 
@@ -60,7 +60,7 @@ namespace Shared.File
             }
             set
             {
-                filename = System.IO.Path.GetFileNameWithoutExtension(value);
+                filename = value;
             }
         }
 

@@ -57,7 +57,7 @@ namespace Shared.Table
 
         public static T Derialize<T>(string filename)
         {
-            FileStream file = new FileStream(filename, FileMode.Open);
+            FileStream file = new FileStream(filename, FileMode.Open, FileAccess.Read);
             if (file == null)
             {
                 return default(T);
