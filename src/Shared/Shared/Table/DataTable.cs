@@ -46,7 +46,7 @@ namespace Shared.Table
         {
             StreamReader reader = new StreamReader(stream);
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            object instance = serializer.Deserialize(CreateSafeReader(reader)) as object;
+            object instance = serializer.Deserialize(CreateSafeReader(reader));
 
             reader.Close();
 
@@ -65,7 +65,7 @@ namespace Shared.Table
 
             StreamReader reader = new StreamReader(file);
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            object instance = serializer.Deserialize(CreateSafeReader(reader)) as object;
+            object instance = serializer.Deserialize(CreateSafeReader(reader));
 
             reader.Close();
 
@@ -115,7 +115,7 @@ namespace Shared.Table
 
             if (instance == null)
             {
-                Shared.Debug.Log.Write(string.Format("There isn't property of id" + id + " in " + typeof(Table<T>)));
+                Shared.Debug.Log.Write("There isn't property of id" + id + " in " + typeof(Table<T>));
                 return null;
             }
 
